@@ -309,6 +309,7 @@ public class GameGlobals : MonoBehaviour {
         DontDestroyOnLoad(obj);
         backmusicInitialized = true;
         jukebox.Add("backmusic", obj);
+        obj.audio.Play();
         backmusicplaying = true;
         backmusicInitialized = true;
     }
@@ -882,8 +883,8 @@ public class GameGlobals : MonoBehaviour {
 		//team place holders
 		for(int j=1;j<9;j++){
 			// The two sentinels start unequal (-2 < -1) so the first team of a group always takes
-			// first place; after that each team is offered to whichever of the two slots holds
-			// fewer points.
+			// the first slot; after that each team is offered to whichever of the two slots holds
+			// fewer points, so the top two come out unordered and are put in order below.
 			int tempTeam1Pts = -2;
 			int tempTeam2Pts = -1;
 			int whichTeamId1 = -1;
@@ -922,6 +923,12 @@ public class GameGlobals : MonoBehaviour {
 					}
 				}//if
 			}//for
+			// The one ahead (more points, then goal difference, then list order, as the group
+			// table ranks) becomes the group winner.
+			TeamObject p1 = gTeamList[whichTeamId1], p2 = gTeamList[whichTeamId2];
+			if(p2.pts > p1.pts || (p2.pts == p1.pts && (p2.f - p2.a > p1.f - p1.a || (p2.f - p2.a == p1.f - p1.a && whichTeamId2 < whichTeamId1)))){
+				int swapId = whichTeamId1; whichTeamId1 = whichTeamId2; whichTeamId2 = swapId;
+			}
 			
 			gRound16MatchList[(j-1)].team1 = gTeamList[whichTeamId1];
 			// Group j's winner fills slot j-1 as team1 and its runner-up fills slot 8-j as team2,

@@ -82,8 +82,8 @@ public class GroupsFinishedTableGUI : MonoBehaviour
 
 		int i2 = 0;
 		// Filters on the field selectedGroupID, not the parameter; callers keep both equal. More
-		// than four teams in a group would overflow the four-slot array, and fewer leaves nulls
-		// that the ranking loop dereferences.
+		// than four teams in a group would overflow the four-slot array, and fewer leaves empty
+		// default entries that the ranking loop counts in.
 		for (int i = 0;i<gameGlobals.gTeamList.Length;i++)
 		{
 			if (gameGlobals.gTeamList[i].group == selectedGroupID)
@@ -125,7 +125,7 @@ public class GroupsFinishedTableGUI : MonoBehaviour
 				}
 			}
 			tablePreTeamArr[i].groupRank = thisRank;
-			// Writes sorted order and also stores groupRank on the shared team object.
+			// Writes sorted order; the struct copy placed there carries groupRank, gTeamList does not.
 			tableTeamList[thisRank] = tablePreTeamArr[i];
 		}
 

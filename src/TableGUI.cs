@@ -59,7 +59,7 @@ public class TableGUI : MonoBehaviour
 		}
 
 		// Assumes exactly four teams share a group; a fifth match would overflow this array and
-		// fewer would leave null slots.
+		// fewer would leave empty default slots.
 		TeamObject[] tempTeamsList = new TeamObject[4];
 		int counter = 0;
 		for (int j = 0; j < gameGlobals.gTeamList.Length; j++)
@@ -105,8 +105,8 @@ public class TableGUI : MonoBehaviour
 					}
 				}
 			}
-			// Writes the rank back onto the shared TeamObject, so other screens reading groupRank
-			// see the last group viewed here.
+			// TeamObject is a struct: the rank goes on these copies (and so on tableTeamList),
+			// not on gTeamList.
 			tempTeamsList[k].groupRank = myGroupRank;
 			tableTeamList[myGroupRank] = tempTeamsList[k];
 		}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Which wheels the motor drives.
+/// </summary>
+public enum JWheelType
+{
+	Front,
+	Back,
+	All
+}
