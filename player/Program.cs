@@ -32,6 +32,8 @@ public static class Program
 			try
 			{
 				Command(words);
+				// A scene switch happens at the end of a frame: one more frame shows the new scene.
+				if (Engine.switched) Engine.Frame();
 			}
 			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
 			{
@@ -57,7 +59,6 @@ public static class Program
 		switch (words[0])
 		{
 			case "tap":
-				GUI.click = new Vector2(Number(words[1]), Number(words[2]));
 				Touch(words, 1);
 				break;
 			case "hold":
@@ -87,17 +88,22 @@ public static class Program
 		}
 	}
 
-	/// <summary>A finger down at layout (X, Y), y down, for some frames, then up in the frame after.</summary>
+	/// <summary>
+	/// A finger down at layout (X, Y), y down, for some frames, then up in the frame after, where
+	/// OnGUI sees the click; one more frame shows what the tap did.
+	/// </summary>
 	static void Touch(string[] words, int frames)
 	{
 		Vector2 screen = new Vector2(Number(words[1]), 320 - Number(words[2]));
 		for (int i = 0; i <= frames; i++)
 		{
 			TouchPhase phase = i == 0 ? TouchPhase.Began : i == frames ? TouchPhase.Ended : TouchPhase.Stationary;
+			if (i == frames) GUI.click = new Vector2(Number(words[1]), Number(words[2]));
 			Input.touches.Add(new Touch { phase = phase, position = screen });
 			Engine.Frame();
 			Input.touches.Clear();
 		}
+		Engine.Frame();
 	}
 
 	static void Print(TextWriter output)

@@ -22,6 +22,8 @@ namespace UnityEngine
 		internal static TextWriter Out = Console.Out;
 		internal static string sceneName = "", pendingLevel;
 		internal static int frameCount;
+		/// <summary>Whether the last frame ended in a scene switch, so what it drew is the old scene's.</summary>
+		internal static bool switched;
 		static readonly List<MonoBehaviour> toAwake = new List<MonoBehaviour>();
 		static readonly HashSet<(Collider, Collider)> overlapping = new HashSet<(Collider, Collider)>();
 		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
@@ -72,6 +74,7 @@ namespace UnityEngine
 		internal static void Frame()
 		{
 			frameCount++;
+			switched = false;
 			Time.realTime += Step;
 			Time.gameTime += Step * Time.timeScale;
 			foreach (MonoBehaviour b in LiveComponents().OfType<MonoBehaviour>().ToArray())
@@ -97,6 +100,7 @@ namespace UnityEngine
 		{
 			string name = pendingLevel;
 			pendingLevel = null;
+			switched = true;
 			foreach (GameObject go in objects.ToArray())
 			{
 				Transform root = go.transform;

@@ -10,6 +10,9 @@ namespace UnityEngine
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
 
+        /// <summary>When set ("host:port"), every request goes there instead of to its URL's own host: a test's local server.</summary>
+        internal static string redirectHost;
+
         readonly string url;
         readonly byte[] body;
         Texture2D tex;
@@ -19,7 +22,9 @@ namespace UnityEngine
             this.url = url;
             try
             {
-                using var request = new HttpRequestMessage(HttpMethod.Get, url);
+                Uri uri = new Uri(url);
+                if (redirectHost != null) uri = new Uri("http://" + redirectHost + uri.PathAndQuery);
+                using var request = new HttpRequestMessage(HttpMethod.Get, uri);
                 using HttpResponseMessage response = client.Send(request);
                 using Stream stream = response.Content.ReadAsStream();
                 using var ms = new MemoryStream();
