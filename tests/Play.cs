@@ -15,13 +15,35 @@ static class Play
 		return PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
 	}
 
-	/// <summary>Types the lines into the player and answers everything it printed.</summary>
-	internal static string Run(params string[] lines)
+	/// <summary>
+	/// Types the lines into the player and answers everything it printed. An Action among them is
+	/// the test's own step, run when the player reads the line after it.
+	/// </summary>
+	internal static string Run(params object[] lines)
 	{
 		StringWriter output = new StringWriter();
-		Program.Run(new StringReader(string.Join("\n", lines)), output);
+		Program.Run(new Typing(lines), output);
 		return output.ToString();
 	}
+
+	class Typing : TextReader
+	{
+		readonly object[] lines;
+		int next;
+
+		internal Typing(object[] lines) { this.lines = lines; }
+
+		public override string ReadLine()
+		{
+			for (; next < lines.Length; next++)
+				if (lines[next] is Action) ((Action)lines[next])();
+				else return (string)lines[next++];
+			return null;
+		}
+	}
+
+	/// <summary>The test's own step that buys the full version: no start or stand-in ever does.</summary>
+	internal static readonly Action FullVersion = () => Globals().isFullVersion = true;
 
 	/// <summary>The screen printed after the last command.</summary>
 	internal static string Last(string output)
