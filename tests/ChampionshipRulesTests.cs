@@ -5,9 +5,9 @@ using Xunit;
 /// <summary>The championship rules in GameGlobals, on a GameGlobals started by the engine's loop.</summary>
 public class ChampionshipRulesTests
 {
-	static GameGlobals Start()
+	static GameGlobals Start(bool newPrefs = true)
 	{
-		Play.NewPrefs();
+		if (newPrefs) Play.NewPrefs();
 		Engine.Reset();
 		GameGlobals globals = null;
 		Engine.Build("rules", () => globals = (GameGlobals)new GameObject().AddComponent(typeof(GameGlobals)));
@@ -129,12 +129,10 @@ public class ChampionshipRulesTests
 		PlayDay(globals, 2, 2);
 		PlayDay(globals, 4, 1);
 		globals.savePlayerPrefs();
-		string path = PlayerPrefs.path;
 		var standings = globals.gTeamList.Select(t => (t.pts, t.won, t.draw, t.lost, t.f, t.a)).ToArray();
 		var matches = globals.gGroupMatchList.Select(m => (m.team1.id, m.team1Score, m.team2.id, m.team2Score, m.whichDay, m.whichGroup, m.status)).ToArray();
 
-		GameGlobals again = Start();
-		PlayerPrefs.path = path;
+		GameGlobals again = Start(false);
 		again.loadPlayerPrefsDetails();
 
 		Assert.Equal(3, again.gGameDay);

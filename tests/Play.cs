@@ -8,11 +8,13 @@ using Xunit;
 /// <summary>Starts the game as the player does, with a fresh saved-prefs file and a fixed seed.</summary>
 static class Play
 {
-	internal static string NewPrefs()
+	internal static void NewPrefs()
 	{
 		Console.SetError(TextWriter.Null);
 		UnityEngine.Random.InitState(7);
-		return PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "carfootball-test-prefs.txt");
+		File.Delete(PlayerPrefs.path);
+		PlayerPrefs.path = PlayerPrefs.path;
 	}
 
 	/// <summary>
