@@ -20,7 +20,7 @@ public class JCarCameraController : MonoBehaviour {
 	}
 
 	void LateUpdate () {
-		if (!isFollowing || target == null) {
+		if (!isFollowing) {
 			return;
 		}
 		transform.position = Vector3.Lerp(transform.position, cameraPlace(), Mathf.Min(1, damping * Time.deltaTime));
@@ -35,7 +35,7 @@ public class JCarCameraController : MonoBehaviour {
 
 	// Puts the camera in its place at once.
 	public void resetCamera () {
-		if (!isFollowing || target == null) {
+		if (!isFollowing) {
 			return;
 		}
 		transform.position = cameraPlace();
@@ -58,7 +58,7 @@ public class JCarCameraController : MonoBehaviour {
 		if (gameGlobals.carCameraPosition == 1) {
 			return target.position - flatForward() * 5.5f + new Vector3(0, 2.2f, 0);
 		} else if (gameGlobals.carCameraPosition == 3) {
-			float side = (gameLogicControl != null && gameLogicControl.gameRound == 2) ? 1 : -1;
+			float side = gameLogicControl.gameRound == 2 ? 1 : -1;
 			return target.position + new Vector3(0, 30, 25 * side);
 		}
 		return target.position - flatForward() * 11 + new Vector3(0, 5, 0);

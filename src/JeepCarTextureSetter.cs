@@ -12,17 +12,7 @@ public class JeepCarTextureSetter : MonoBehaviour
 	public void SetTextures()
 	{
 		GameGlobals gameGlobals = (GameGlobals)FindObjectOfType(typeof(GameGlobals));
-		if (teamTextures == null)
-		{
-			return;
-		}
-		if (myTeamMaterial && gameGlobals.gMyTeamId < teamTextures.Length)
-		{
-			myTeamMaterial.mainTexture = teamTextures[gameGlobals.gMyTeamId];
-		}
-		if (oppTeamMaterial && gameGlobals.gOppTeamId < teamTextures.Length)
-		{
-			oppTeamMaterial.mainTexture = teamTextures[gameGlobals.gOppTeamId];
-		}
+		myTeamMaterial.mainTexture = teamTextures[gameGlobals.gMyTeamId];
+		oppTeamMaterial.mainTexture = teamTextures[gameGlobals.gOppTeamId];
 	}
 }

@@ -9,9 +9,6 @@ public class ReSpawn : MonoBehaviour
 
 	public void FireEffect()
 	{
-		if (effectSound)
-		{
-			AudioSource.PlayClipAtPoint(effectSound, transform.position);
-		}
+		AudioSource.PlayClipAtPoint(effectSound, transform.position);
 	}
 }
