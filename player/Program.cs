@@ -17,7 +17,7 @@ public static class Program
 	{
 		Engine.Reset();
 		Engine.Out = output;
-		PlayerPrefs.path = PlayerPrefs.path;
+		PlayerPrefs.path = PlayerPrefs.path; // a start reads the saved prefs file anew
 		GUI.defaultSkin = GUI.skin = Scenes.Skin("defaultSkin");
 		Scenes.Register();
 		Engine.Build("first", Scenes.First);
