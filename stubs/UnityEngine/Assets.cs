@@ -47,7 +47,6 @@ namespace UnityEngine
 		public bool loop;
 		public bool ignoreListenerVolume;
 		internal bool isPlaying;
-		internal static AudioClip lastClipAtPoint;
 
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
@@ -55,7 +54,6 @@ namespace UnityEngine
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
 		{
 			if (clip == null) throw new ArgumentNullException("clip");
-			lastClipAtPoint = clip;
 		}
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { PlayClipAtPoint(clip, position, 1); }
 	}

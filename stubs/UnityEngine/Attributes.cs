@@ -6,15 +6,13 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class AddComponentMenu : Attribute
     {
-        internal readonly string menu;
-        public AddComponentMenu(string menuName) { menu = menuName; }
+        public AddComponentMenu(string menuName) { }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        internal readonly Type type;
-        public RequireComponent(Type requiredComponent) { type = requiredComponent; }
+        public RequireComponent(Type requiredComponent) { }
     }
 
     [AttributeUsage(AttributeTargets.Class)]

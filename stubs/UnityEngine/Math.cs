@@ -49,8 +49,6 @@ namespace UnityEngine
         public static Vector3 operator *(float d, Vector3 a) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
 
-        internal static Vector3 zero => new Vector3(0f, 0f, 0f);
-        internal static Vector3 one => new Vector3(1f, 1f, 1f);
         internal static Vector3 right => new Vector3(1f, 0f, 0f);
         internal float sqrMagnitude => x * x + y * y + z * z;
         internal Vector3 normalized { get { Vector3 v = this; v.Normalize(); return v; } }

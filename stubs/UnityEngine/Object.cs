@@ -179,13 +179,6 @@ namespace UnityEngine
 			}
 		}
 
-		static Quaternion Inverse(Quaternion q)
-		{
-			float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
-			if (n == 0) return Quaternion.identity;
-			return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
-		}
-
 		public Vector3 position
 		{
 			get { return parentTransform == null ? localPosition : parentTransform.TransformPoint(localPosition); }
@@ -195,7 +188,7 @@ namespace UnityEngine
 		public Quaternion rotation
 		{
 			get { return parentTransform == null ? localRotation : parentTransform.rotation * localRotation; }
-			set { localRotation = parentTransform == null ? value : Inverse(parentTransform.rotation) * value; }
+			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
@@ -205,8 +198,8 @@ namespace UnityEngine
 
 		internal Vector3 TransformPoint(Vector3 p) { return position + rotation * p; }
 		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
-		public Vector3 InverseTransformPoint(Vector3 position) { return Inverse(rotation) * (position - this.position); }
-		public Vector3 InverseTransformDirection(Vector3 direction) { return Inverse(rotation) * direction; }
+		public Vector3 InverseTransformPoint(Vector3 position) { return Quaternion.Inverse(rotation) * (position - this.position); }
+		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
 
 		public Transform Find(string name)
 		{
