@@ -176,10 +176,11 @@ namespace UnityEngine
 			}
 			overlapping.RemoveWhere(pair => !pair.Item1 || !pair.Item2);
 			foreach (Collider trigger in colliders.Where(c => c.isTrigger))
+			{
+				Vector3 aMin, aMax, bMin, bMax;
+				trigger.Bounds(out aMin, out aMax);
 				foreach (Collider other in colliders.Where(c => !c.isTrigger && c.gameObject != trigger.gameObject && c.attachedRigidbody))
 				{
-					Vector3 aMin, aMax, bMin, bMax;
-					trigger.Bounds(out aMin, out aMax);
 					other.Bounds(out bMin, out bMax);
 					bool overlaps = aMin.x <= bMax.x && bMin.x <= aMax.x && aMin.y <= bMax.y && bMin.y <= aMax.y && aMin.z <= bMax.z && bMin.z <= aMax.z;
 					if (!overlaps) { overlapping.Remove((trigger, other)); continue; }
@@ -187,6 +188,7 @@ namespace UnityEngine
 					foreach (MonoBehaviour b in trigger.gameObject.components.OfType<MonoBehaviour>().ToArray()) Send(b, "OnTriggerEnter", other);
 					foreach (MonoBehaviour b in other.gameObject.components.OfType<MonoBehaviour>().ToArray()) Send(b, "OnTriggerEnter", trigger);
 				}
+			}
 		}
 	}
 }
