@@ -73,8 +73,8 @@ public class AIPositionGenerator : MonoBehaviour {
         {
             // i = 0, 1, 2 gives offsets -1, 0, +1 steps. With xDistance 100 and xPercentage 0.4
             // the step is 10, so x is ball.x - 10, ball.x, ball.x + 10.
-            xValues[i] = ballPosition.x + (i * 2 - 1) * (xDistance * xPercentage / (2*xZoneCount)) * directionX;
-            zValues[i] = ballPosition.z + (i * 2 - 1) * (zDistance * zPercentage / (2*xZoneCount)) * directionZ;
+            xValues[i] = ballPosition.x + (i - 1) * (xDistance * xPercentage / (2*xZoneCount)) * directionX;
+            zValues[i] = ballPosition.z + (i - 1) * (zDistance * zPercentage / (2*xZoneCount)) * directionZ;
 
         }
 

@@ -30,7 +30,7 @@ public class ArabaAltSetterScript : MonoBehaviour {
 	
 	private void controlTexture(){
 		// The texture is swapped only when isPressBall changes, not every frame.
-		if(targetCar.myJRouteCar.isPressBall != isPress){
+		if(targetCar && targetCar.myJRouteCar.isPressBall != isPress){
 			isPress = targetCar.myJRouteCar.isPressBall;
 			setPlaneTexture(isPress);
 			

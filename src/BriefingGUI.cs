@@ -205,7 +205,7 @@ public class BriefingGUI : MonoBehaviour
             }
             // The Jump button plays just like a tap; it is read every OnGUI call, so the scene
             // load can be requested several times.
-            if (GUI.Button(new Rect(148, 265, 190, 50), "", guiSkin.FindStyle("playmatchspacebar")) || Input.GetButton("Jump"))
+            if (GUI.Button(new Rect(148, 265, 190, 50), "", guiSkin.FindStyle("playmatchspacebar")) || Input.GetButtonDown("Jump"))
             {
 
                 if (this.startTime != -1 && Time.time - this.startTime < 0.2f)
@@ -297,7 +297,7 @@ public class BriefingGUI : MonoBehaviour
                 GUI.DrawTexture(new Rect(360, 212, 120, 40), buttonCerceve);
             }
 
-            if (GUI.Button(new Rect(295, 265, 190, 50), "", guiSkin.FindStyle("playmatchspacebar")) || Input.GetButton("Jump"))
+            if (GUI.Button(new Rect(295, 265, 190, 50), "", guiSkin.FindStyle("playmatchspacebar")) || Input.GetButtonDown("Jump"))
             {
 
                 if (this.startTime != -1 && Time.time - this.startTime < 0.2f)

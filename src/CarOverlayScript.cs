@@ -129,13 +129,13 @@ public class CarOverlayScript : MonoBehaviour
         }
         else
         {
-            // Behind the camera the projection is mirrored, so both axes are negated before
-            // placing the arrow.
-            barRect.x = -480 * v.x;
-            barRect.y = -(320 - 320 * v.y);
+            // Behind the camera the projection is mirrored through the centre, so it is mirrored
+            // back before placing the arrow.
+            barRect.x = 480 * (1 - v.x);
+            barRect.y = 320 * v.y;
 
             // atan2 the true ordering of the parameters is y then x
-            angle =  Mathf.Atan2(-v.x - 0.5f, -v.y - 0.5f) * 180 / Mathf.PI;
+            angle =  Mathf.Atan2(0.5f - v.x, 0.5f - v.y) * 180 / Mathf.PI;
         }
 
        

@@ -114,7 +114,7 @@ public class ChampionshipFinishedGame : MonoBehaviour
 		}
 		
 		// Continue
-		if(GUI.Button(new Rect(3f, 265f, 190f, 50f), "", guiSkin.FindStyle("continue")) || Input.GetButton("Jump"))
+		if(GUI.Button(new Rect(3f, 265f, 190f, 50f), "", guiSkin.FindStyle("continue")) || Input.GetButtonDown("Jump"))
 		{
             if (startTime != -1 && Time.time - startTime < 1.5f) { return; }
 

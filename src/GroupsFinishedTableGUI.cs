@@ -224,7 +224,7 @@ public class GroupsFinishedTableGUI : MonoBehaviour
 		}
 
 //		Monkey continue (continue or menu)
-		if (GUI.Button(new Rect(3,265,190,50), string.Empty, guiSkin.FindStyle("continue")) || Input.GetButton("Jump"))
+		if (GUI.Button(new Rect(3,265,190,50), string.Empty, guiSkin.FindStyle("continue")) || Input.GetButtonDown("Jump"))
 		{
 			AudioSource.PlayClipAtPoint(clickSound, new Vector3(0, 0, 0),1);
 

@@ -4,7 +4,7 @@ public class JBallScript : MonoBehaviour {
 
 	public JDavsanKacPoint[] targets;
 	public bool isFlagCaptured = false;
-	float flagCapturedTime = Time.time;
+	float flagCapturedTime;
 	
 	public JCarFlagScript myJeep;
 	public JCarFlagScript opp1;
@@ -23,7 +23,7 @@ public class JBallScript : MonoBehaviour {
 	ReSpawn reSpawn;
 	
 	public bool isCrahed = false;
-	float lastCrashedTime = Time.time;
+	float lastCrashedTime;
 	
 	public Transform startPosition;
 
@@ -47,8 +47,8 @@ public class JBallScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Attaches the ball to obj at obj's pose. controlLastCrashTimeAndRestart returns it to the
-	/// start after two seconds.
+	/// Attaches the ball to obj at obj's pose. controlLastCrashTimeAndRestart detaches it and
+	/// returns it to the start after two seconds.
 	/// </summary>
 	public void crashed(GameObject obj) {
 		transform.position = obj.transform.position + new Vector3(0,0,0);
@@ -64,6 +64,7 @@ public class JBallScript : MonoBehaviour {
 	public void controlLastCrashTimeAndRestart() {
 		if(isCrahed && ((Time.time - lastCrashedTime) > 2)) {
 			isCrahed = false;
+			transform.parent = null;
 			
 			startAnyPoint();
 		}

@@ -69,9 +69,9 @@ public class PickUp : MonoBehaviour {
 	{
 		 //check if player collected the block then apply changes
 		if(used==false){
-				// Any collider entering the trigger counts; playerStatus is null when it has no
-				// JCarScore.
+				// Only a collider with a JCarScore collects the pickup.
 				JCarScore playerStatus = (JCarScore) col.GetComponent(typeof(JCarScore));
+				if (playerStatus == null) return;
 				// Set before applying so a second trigger in the same frame cannot collect twice.
 				used = true;
 				ApplyPickup(playerStatus);		//apply all changes

@@ -63,22 +63,21 @@ public class SelectStadiumGUI : MonoBehaviour {
 			}
 		
 		if(gameGlobals.isFullVersion){
-			// Jump triggers every button check in order, so holding it ends on the big field and
-			// then loads the briefing.
-			if(GUI.Button(new Rect(0,210, 160,33),string.Empty,guiSkin.FindStyle("but_smallfield"))  || Input.GetButton("Jump")){
+			// Jump keeps the chosen field and goes on through the next button below.
+			if(GUI.Button(new Rect(0,210, 160,33),string.Empty,guiSkin.FindStyle("but_smallfield"))){
 				AudioSource.PlayClipAtPoint(clickSound,new Vector3( 0, 0, 0 ),1);
 				gameGlobals.gFieldType=1;
 				gameGlobals.gCarCount = 2;
 			}
 
 				
-			if(GUI.Button(new Rect(160,210, 160,33),string.Empty,guiSkin.FindStyle("but_mediumfield"))  || Input.GetButton("Jump")){
+			if(GUI.Button(new Rect(160,210, 160,33),string.Empty,guiSkin.FindStyle("but_mediumfield"))){
 				AudioSource.PlayClipAtPoint(clickSound,new Vector3( 0, 0, 0 ),1);
 				gameGlobals.gFieldType=2;
 				gameGlobals.gCarCount = 3;
 			}
 			
-			if(GUI.Button(new Rect(320,210, 160,33),string.Empty,guiSkin.FindStyle("but_bigfield"))  || Input.GetButton("Jump")){
+			if(GUI.Button(new Rect(320,210, 160,33),string.Empty,guiSkin.FindStyle("but_bigfield"))){
 				AudioSource.PlayClipAtPoint(clickSound,new Vector3( 0, 0, 0 ),1);
 				gameGlobals.gFieldType=3;
 				gameGlobals.gCarCount = 4;
@@ -106,7 +105,7 @@ public class SelectStadiumGUI : MonoBehaviour {
 		}
 		
 		//next
-		if( GUI.Button(new Rect(350, 265,130,50),string.Empty, guiSkin.FindStyle("but_next") ) || Input.GetButton("Jump") ) {
+		if( GUI.Button(new Rect(350, 265,130,50),string.Empty, guiSkin.FindStyle("but_next") ) || Input.GetButtonDown("Jump") ) {
 			// Preferences are saved only when game type is 1.
 			if(gameGlobals.gGameType==1){
 					gameGlobals.savePlayerPrefs();

@@ -189,4 +189,32 @@ public class MatchTests
 
 		Assert.Equal((mine, theirs), (Play.Globals().myMatchGoalScore, Play.Globals().opponentMatchGoalScore));
 	}
+
+	[Fact]
+	public void TheOutsideCameraPointsAnEdgeArrowAtATeamCarBehindItOnTheSideItIsOn()
+	{
+		Action behindOnTheLeft = () =>
+		{
+			Transform camera = ((CarOverlayScript)UnityEngine.Object.FindObjectOfType(typeof(CarOverlayScript))).myCamera.transform;
+			Component mate = UnityEngine.Object.FindObjectsOfType(typeof(JRouteCar)).Cast<JRouteCar>().First(c => c.isMyTeam && !c.isMyCar);
+			mate.transform.position = camera.position - camera.forward * 10 - camera.right * 30;
+		};
+		string screen = Play.Last(Play.Run(Lines(QuickMatch, new object[] { "wait 3", "tap 158 290", behindOnTheLeft, "wait 0.02" })));
+
+		string arrow = screen.Split('\n').Single(l => l.Contains("\"healthBarImageUcgen\""));
+		Assert.StartsWith("texture 0,", arrow);
+		Assert.InRange(float.Parse(arrow.Split(',')[1]), 140, 180);
+		Assert.EndsWith("turned -90", arrow);
+	}
+
+	[Fact]
+	public void TheAssistGridOfTheComputerTeamIsCentredOnTheBall()
+	{
+		Transform[] silhouettes = Enumerable.Range(0, 9).Select(i => new GameObject().transform).ToArray();
+		AIPositionGenerator.calculateAvailablePointsInAssistRectangle(0.4f, 0.4f, new Vector3(), new Vector3(-50, 0, 0), new Vector3(50, 0, 0),
+			new Vector3(0, 0, 30), new Vector3(0, 0, -30), new Vector3(), 0, new JCarPlayer[0], new JCarPlayer[0], silhouettes);
+
+		Assert.Equal(new float[] { -10, 0, 10 }, silhouettes.Select(s => s.position.x).Distinct().OrderBy(x => x));
+		Assert.Equal(new float[] { -6, 0, 6 }, silhouettes.Select(s => s.position.z).Distinct().OrderBy(z => z));
+	}
 }

@@ -37,11 +37,12 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		/// <summary>One thing drawn this frame: kind (label, button, texture), rect, text or texture name, style.</summary>
+		/// <summary>One thing drawn this frame: kind (label, button, texture), rect, text or texture name, style, and the turn of GUI.matrix in degrees.</summary>
 		internal class Drawn
 		{
 			internal string kind, text, style;
 			internal Rect rect;
+			internal float angle;
 		}
 
 		internal static readonly List<Drawn> drawn = new List<Drawn>();
@@ -50,11 +51,12 @@ namespace UnityEngine
 		internal static Vector2? click;
 
 		public static GUISkin skin;
-		public static Matrix4x4 matrix;
+		public static Matrix4x4 matrix = Matrix4x4.identity;
 
 		static void Record(string kind, Rect position, string text, GUIStyle style)
 		{
-			drawn.Add(new Drawn { kind = kind, rect = position, text = text ?? "", style = style == null ? "" : style.styleName });
+			drawn.Add(new Drawn { kind = kind, rect = position, text = text ?? "", style = style == null ? "" : style.styleName,
+				angle = (float)(System.Math.Atan2(matrix.m[4], matrix.m[0]) * 180 / System.Math.PI) });
 		}
 
 		static string TextureName(Texture image) { return image == null ? "" : image.name; }

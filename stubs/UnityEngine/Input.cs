@@ -26,6 +26,7 @@ namespace UnityEngine
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 		public static bool GetButton(string buttonName) { return held.Contains(buttonName); }
+		public static bool GetButtonDown(string buttonName) { return pressedThisFrame.Contains(buttonName); }
 		public static bool GetKeyDown(string name) { return pressedThisFrame.Contains(name); }
 		public static float GetAxis(string axisName) { return 0; }
 	}
