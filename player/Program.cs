@@ -111,6 +111,6 @@ public static class Program
 		output.WriteLine("scene " + Engine.sceneName + " time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture));
 		foreach (GUI.Drawn d in GUI.drawn)
 			output.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1},{2},{3},{4} \"{5}\" {6}{7}", d.kind, d.rect.x, d.rect.y, d.rect.width, d.rect.height, d.text, d.style,
-				d.angle == 0 ? "" : " turned " + d.angle.ToString("0")).TrimEnd());
+				d.angle == 0 ? "" : " turned " + d.angle.ToString("0", CultureInfo.InvariantCulture)).TrimEnd());
 	}
 }
