@@ -162,13 +162,13 @@ public class AIPositionGenerator : MonoBehaviour {
 
 
         // Cell i spans x[i / 2] to x[i / 2 + 1] and z[i % 2] to z[i % 2 + 1].
-        Vector3[] xPositions = new Vector3[xZoneCount*xZoneCount];
+        Vector3[] availablePositions = new Vector3[xZoneCount*xZoneCount];
         for (int i = 0; i < xZoneCount* xZoneCount; i++)
         {
-            xPositions[i] = calculatePossibleAvailableAssistPointsDetail(2, gCarCount, jOppCarPlayers
+            availablePositions[i] = calculatePossibleAvailableAssistPointsDetail(2, gCarCount, jOppCarPlayers
                 , xValues[Mathf.FloorToInt(i / xZoneCount)], xValues[Mathf.FloorToInt(i / xZoneCount) + 1], zValues[(i % xZoneCount)], zValues[(i % xZoneCount) + 1]);
         }
-        return xPositions;
+        return availablePositions;
     }
     /// <summary>
     /// gCarCount must not exceed jOppCarPlayers.Length. Distances use only x and z.
@@ -193,13 +193,13 @@ public class AIPositionGenerator : MonoBehaviour {
         {
             for (int j = 0; j < gCarCount; j++)
             {
-                float xDistance = Vector3.Distance(new Vector3(jOppCarPlayers[j].transform.position.x,0, jOppCarPlayers[j].transform.position.z), cornerVectors[i]);
+                float oppDistance = Vector3.Distance(new Vector3(jOppCarPlayers[j].transform.position.x,0, jOppCarPlayers[j].transform.position.z), cornerVectors[i]);
                 // Corner 0 always accepts, so it starts at the last opponent's distance. A later
                 // corner wins when an opponent is at least that far but nearer than the cell
                 // diagonal; ties go to the later corner.
-                if( i== 0 || ( distance <= xDistance && xDistance < diagonalDistance))
+                if( i== 0 || ( distance <= oppDistance && oppDistance < diagonalDistance))
                 {
-                    distance = xDistance;
+                    distance = oppDistance;
                     minVector = cornerVectors[i];
                 }
             }
@@ -233,10 +233,10 @@ public class AIPositionGenerator : MonoBehaviour {
             v.z = minZ + dZ / 2 + dZ * Mathf.FloorToInt(i / segmentZ);
             for (int j = 0; j < gCarCount; j++)
             {
-                float xDistance = Vector3.Distance(jOppCarPlayers[j].transform.position, v);
-                if (j == 0 || ( distance <= xDistance && xDistance < diagonalDistance))
+                float oppDistance = Vector3.Distance(jOppCarPlayers[j].transform.position, v);
+                if (j == 0 || ( distance <= oppDistance && oppDistance < diagonalDistance))
                 {
-                    distance = xDistance;
+                    distance = oppDistance;
                     possibleVector = v;
                 }
             }
@@ -258,7 +258,7 @@ public class AIPositionGenerator : MonoBehaviour {
         float dX = (maxX - minX) / segmentX;
         float dZ = (maxZ - minZ) / segmentZ;
 
-        ArrayList xList = new ArrayList();
+        ArrayList distanceList = new ArrayList();
 
         for (int i = 0; i < (segmentX) * segmentZ; i++)
         {
@@ -267,25 +267,25 @@ public class AIPositionGenerator : MonoBehaviour {
             v.y = 0;
             v.z = minZ + dZ / 2 + dZ * Mathf.FloorToInt(i / segmentX);
             // 1000 stays as the value when there are no opponents or all are farther away.
-            float xDistance = 1000;
+            float minDistance = 1000;
             for (int j = 0; j < gCarCount; j++)
             {
 
                 float distance2 = Vector3.Distance(jOppCarPlayers[j].transform.position, v);
-                if (xDistance > distance2)
+                if (minDistance > distance2)
                 {
-                    xDistance = distance2;
+                    minDistance = distance2;
                 }
             }
 
-            xList.Add(xDistance);
+            distanceList.Add(minDistance);
 
 
         }
 
-        xList.Sort();
+        distanceList.Sort();
 
-        return xList;
+        return distanceList;
 
     }
 }

@@ -385,7 +385,7 @@ using UnityEngine;
 	}//OppTeam
 
 	private void offenceMyTeam(JCarPlayer [] jCarPlayers,JCarPlayer [] jOppCarPlayers,Vector3 mineKalePos,Vector3 opponentKalePos,bool hasTheBall,Vector3 leftPos,Vector3 rightPos,Vector3 middlePos,
-	                           Transform [] xxx){
+	                           Transform [] siluetObjects){
 		// Child states above zero are attack sub-states and below zero are defence sub-states, so
 		// a negative value here means the side has just switched from defending and starts again
 		// from the squares formation.
@@ -427,14 +427,14 @@ using UnityEngine;
 		}
 
 		if(lastMyTeamGameChildStatus==OFFENCE_DIVIDINGTOSQUARES_GAME_CHILD_STATUS){
-			offenceByDividingFieldsToForSquares(myTeamDivideSquaresXPercentage,myTeamDivideSquaresZPercentage,jCarPlayers,jOppCarPlayers,mineKalePos,opponentKalePos,hasTheBall,leftPos,rightPos,middlePos,xxx,myTeamDivideSquaresIsToAttack,myTeamDivideSquaresIsToDefans,middlePos);
+			offenceByDividingFieldsToForSquares(myTeamDivideSquaresXPercentage,myTeamDivideSquaresZPercentage,jCarPlayers,jOppCarPlayers,mineKalePos,opponentKalePos,hasTheBall,leftPos,rightPos,middlePos,siluetObjects,myTeamDivideSquaresIsToAttack,myTeamDivideSquaresIsToDefans,middlePos);
 		}else if(lastMyTeamGameChildStatus==OFFENCE_CONTRA_ATTACK_GAME_CHILD_STATUS){
 			offenceContraAttack(jCarPlayers,jOppCarPlayers,mineKalePos,opponentKalePos,hasTheBall,leftPos,rightPos,middlePos,myTeamDivideSquaresIsToAttack,myTeamDivideSquaresIsToDefans);
 		}
 	}
 	
 	private void offenceOppTeam(JCarPlayer [] jCarPlayers,JCarPlayer [] jOppCarPlayers,Vector3 mineKalePos,Vector3 opponentKalePos,bool hasTheBall,Vector3 leftPos,Vector3 rightPos,Vector3 middlePos,
-	                           Transform [] xxx){
+	                           Transform [] siluetObjects){
 		if(lastOppTeamGameChildStatus<0){
 			lastOppTeamGameChildStatusTime=Time.time;
 			lastOppTeamGameChildStatus=OFFENCE_DIVIDINGTOSQUARES_GAME_CHILD_STATUS;
@@ -485,7 +485,7 @@ using UnityEngine;
 		}
 		
 		if(lastOppTeamGameChildStatus==OFFENCE_DIVIDINGTOSQUARES_GAME_CHILD_STATUS){
-			offenceByDividingFieldsToForSquares(oppTeamDivideSquaresXPercentage,oppTeamDivideSquaresZPercentage,jCarPlayers,jOppCarPlayers,mineKalePos,opponentKalePos,hasTheBall,leftPos,rightPos,middlePos,xxx,oppTeamDivideSquaresIsToAttack,oppTeamDivideSquaresIsToDefans,middlePos);
+			offenceByDividingFieldsToForSquares(oppTeamDivideSquaresXPercentage,oppTeamDivideSquaresZPercentage,jCarPlayers,jOppCarPlayers,mineKalePos,opponentKalePos,hasTheBall,leftPos,rightPos,middlePos,siluetObjects,oppTeamDivideSquaresIsToAttack,oppTeamDivideSquaresIsToDefans,middlePos);
 		}else if(lastOppTeamGameChildStatus==OFFENCE_CONTRA_ATTACK_GAME_CHILD_STATUS){
 			offenceContraAttack(jCarPlayers,jOppCarPlayers,mineKalePos,opponentKalePos,hasTheBall,leftPos,rightPos,middlePos,oppTeamDivideSquaresIsToAttack,oppTeamDivideSquaresIsToDefans);
 		}
@@ -609,8 +609,8 @@ using UnityEngine;
 		}
 	}
 
-	private void offenceByDividingFieldsToForSquares(float xPercentage, float zPercentage, JCarPlayer [] jCarPlayers,JCarPlayer [] jOppCarPlayers, Vector3 mineKalePos, Vector3 opponentKalePos, bool hasTheBall ,Vector3 leftPos,Vector3 rightPos,Vector3 middlePos,Transform [] xxx, bool isToAttack, bool isToDefans, Vector3 ortaNokta){
-		xxx=null;
+	private void offenceByDividingFieldsToForSquares(float xPercentage, float zPercentage, JCarPlayer [] jCarPlayers,JCarPlayer [] jOppCarPlayers, Vector3 mineKalePos, Vector3 opponentKalePos, bool hasTheBall ,Vector3 leftPos,Vector3 rightPos,Vector3 middlePos,Transform [] siluetObjects, bool isToAttack, bool isToDefans, Vector3 ortaNokta){
+		siluetObjects=null;
 		int excludeCarIndexForBall=-1;
 		int findTheNearestCarToTheBallIndex=-1;
 		if(!hasTheBall){
@@ -620,7 +620,7 @@ using UnityEngine;
 		Vector3 [] availablePositions=null;
 		availablePositions=AIPositionGenerator.calculateAvailablePointsInAssistRectangle(xPercentage,zPercentage,
 		                                                                                 ball.transform.position,mineKalePos,opponentKalePos,leftPos, rightPos,middlePos,
-		                                                                                 gameGlobals.gCarCount,jCarPlayers,jOppCarPlayers,xxx);
+		                                                                                 gameGlobals.gCarCount,jCarPlayers,jOppCarPlayers,siluetObjects);
 
 		//bitirirken, topu kim alýyorsa en son onu atakla
 		int carIndexHasTheball=-1;
@@ -1131,16 +1131,16 @@ using UnityEngine;
 			if(i==excludeIndex){
 				continue;
 			}
-			bool minOppDist=false;
+			bool isOppTooClose=false;
 
 			for(int j=0;j<gameGlobals.gCarCount;j++){
 				// Receivers with an opponent closer than minOppDistance are skipped.
 				if(minOppDistance>Vector3.Distance(jCarPlayers[i].transform.position,jOppCarPlayers[j].transform.position)){
-					minOppDist=true;
+					isOppTooClose=true;
 					break;
 				}
 			}
-			if(minOppDist){
+			if(isOppTooClose){
 				continue;
 			}
 

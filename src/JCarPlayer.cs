@@ -22,7 +22,7 @@ public class JCarPlayer : MonoBehaviour
     GameGlobals gameGlobals;
 
     bool isToShoot;
-    float setIsToShoot;
+    float isToShootSetTime;
     public int ballScreenOutLeftRight;
 
     public int myGamePosition = 2; // 1: defence 2: full back 3: attack full back 4:wingers 5:forward front
@@ -65,7 +65,7 @@ public class JCarPlayer : MonoBehaviour
 
                 // A queued shot expires after half a second if the ball was never held in that
                 // time.
-                if (isToShoot && (Time.time - setIsToShoot > 0.5))
+                if (isToShoot && (Time.time - isToShootSetTime > 0.5))
                 {
                     isToShoot = false;
                 }
@@ -151,7 +151,7 @@ public class JCarPlayer : MonoBehaviour
 
     public void passBallMyTeam(float damp, float yDamp)
     {
-        int opponentPos = -1;
+        int assistIndex = -1;
 
         // Only teammates within 90° of the car's facing can be chosen as the pass target.
         float minAngle = 90;
@@ -173,7 +173,7 @@ public class JCarPlayer : MonoBehaviour
                         if (minAngle > angle)
                         {
                             minAngle = angle;
-                            opponentPos = i;
+                            assistIndex = i;
                         }
 
                         // Every flagged teammate gets marked as assisted, not just the
@@ -185,11 +185,11 @@ public class JCarPlayer : MonoBehaviour
 
                 }
 
-                if (opponentPos != -1)
+                if (assistIndex != -1)
                 {
-                    gameAI.myJCarPlayers[opponentPos].ballAssistedToMe = true;
-                    gameAI.myJCarPlayers[opponentPos].ballAssistedTime = Time.time;
-                    gameAI.myJCarPlayers[opponentPos].potentialBallAssistedToMe = false;
+                    gameAI.myJCarPlayers[assistIndex].ballAssistedToMe = true;
+                    gameAI.myJCarPlayers[assistIndex].ballAssistedTime = Time.time;
+                    gameAI.myJCarPlayers[assistIndex].potentialBallAssistedToMe = false;
                 }
             }
 
@@ -197,9 +197,9 @@ public class JCarPlayer : MonoBehaviour
             Vector3 direction = this.transform.forward;
             direction.y = yDamp;
 
-            if (opponentPos != -1)
+            if (assistIndex != -1)
             {
-                Vector3 otherCarDirection = gameAI.myJCarPlayers[opponentPos].transform.position - this.transform.position;
+                Vector3 otherCarDirection = gameAI.myJCarPlayers[assistIndex].transform.position - this.transform.position;
 
                 otherCarDirection.Normalize();
                 // Weighted blend: one part the car's facing to two parts the teammate's direction,
@@ -293,9 +293,9 @@ public class JCarPlayer : MonoBehaviour
                 Debug.Log("oppKalePosZ2");
                 Vector3 shootPos = oppKalePosZ2 - ((40.0f - o3) / 40.0f) * ((oppKalePosZ2 - oppKalePosZ1) / 4.50f);
 
-                Vector3 oppKalePOsZ1DirectionShootPos = shootPos - this.transform.position;
-                oppKalePOsZ1DirectionShootPos.Normalize();
-                direction = oppKalePOsZ1DirectionShootPos;
+                Vector3 oppKalePOsZ2DirectionShootPos = shootPos - this.transform.position;
+                oppKalePOsZ2DirectionShootPos.Normalize();
+                direction = oppKalePOsZ2DirectionShootPos;
             }
 
             lastShootTime = Time.time;
@@ -324,7 +324,7 @@ public class JCarPlayer : MonoBehaviour
     public void shootBallMine()
     {
         isToShoot = true;
-        setIsToShoot = Time.time;
+        isToShootSetTime = Time.time;
     }
 
     public void asistBall()

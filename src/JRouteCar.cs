@@ -33,7 +33,7 @@ public class JRouteCar : JCar {
 	
 	/// <summary>
 	/// Camera position 3 uses the touch pad to place a target around the car. Other cameras use
-	/// tilt for gas and the pad for direction. Holding isPressBall overrides both and chases the
+	/// tilt to steer and the pad for direction. Holding isPressBall overrides both and chases the
 	/// ball.
 	/// </summary>
 	void FixedUpdate () {
@@ -105,8 +105,8 @@ public class JRouteCar : JCar {
 	}
 	
 	void controlAutoCar(bool isInput) {
-		float gas = 0;
-		float reverse = 0;
+		float steer = 0;
+		float throttle = 0;
 		bool breaker = false;
 		if(gameLogicControl.isToDriveCar && isInput){
 			myTargetPositionTemp = myTargetPosition;
@@ -139,25 +139,25 @@ public class JRouteCar : JCar {
 			// highSpeed, then stays at the high-speed angle.
 			curSteerAngle = Mathf.Lerp(lowSpeedSteerAngle, highSpeedSteerAngle, carSpeed / highSpeed);
 			if(checkForActive == null || checkForActive.active ){
-				gas = 0;
-				// Past a 1.4 degree dead zone, gas takes the angle's sign with size 0.3 +
+				steer = 0;
+				// Past a 1.4 degree dead zone, steer takes the angle's sign with size 0.3 +
 				// |angle|/180, so 90 degrees gives 0.8.
 				if(Mathf.Abs(angleVerticalToforward) > 1.4){
 			
 					if(angleVerticalToforward > 0){
-						gas = 0.3f + 1.0f * (Mathf.Abs(angleVerticalToforward) / 180);
+						steer = 0.3f + 1.0f * (Mathf.Abs(angleVerticalToforward) / 180);
 					}else{
-						gas = -0.3f - 1.0f * (Mathf.Abs(angleVerticalToforward) / 180);
+						steer = -0.3f - 1.0f * (Mathf.Abs(angleVerticalToforward) / 180);
 					}
 				}
 				
-				// A target more than 140 degrees off is approached backing up at full gas.
+				// A target more than 140 degrees off is approached backing up with full steering.
 				if(Mathf.Abs(angleVerticalToforward) < 140){
-					reverse = 1;
+					throttle = 1;
 					
 				}else{
-					reverse = -1;
-					gas = 1;
+					throttle = -1;
+					steer = 1;
 				}
 				
 				breaker = false;
@@ -170,35 +170,35 @@ public class JRouteCar : JCar {
 				}
 				
 				if(Mathf.Abs(angleVerticalToforward) > 2.4 && carSpeed > 130){
-					reverse = 0.0f;
+					throttle = 0.0f;
 				}
 			}
 			// Negative input in gear 1 drops to gear 0, and positive input in gear 0 goes up.
 			// Otherwise shifts follow the RPM thresholds.
-			if (automatic && CurrentGear == 1 && reverse < 0) {
+			if (automatic && CurrentGear == 1 && throttle < 0) {
 				ShiftDown();
-			} else if (automatic && CurrentGear == 0 && reverse > 0) {
+			} else if (automatic && CurrentGear == 0 && throttle > 0) {
 				ShiftUp();
-			} else if (automatic && MotorRPM > shiftUpRPM && reverse > 0) {
+			} else if (automatic && MotorRPM > shiftUpRPM && throttle > 0) {
 				ShiftUp();	
 			} else if (automatic && MotorRPM < shiftDownRPM && CurrentGear > 1) {
 				ShiftDown();	
 			}
 				// Reverse gear
 			if (automatic && CurrentGear == 0) {
-				reverse = -reverse;
+				throttle = -throttle;
 			}
 			
 			
 			if(breaker){
 				// Braking replaces any drive input with a full -1.
-				reverse = -1.0f;
+				throttle = -1.0f;
 			}
 		}
 		
 		
-		// This also runs when driving is off or input is false, with gas and reverse both 0.
-		HandleMotor(gas, reverse);
+		// This also runs when driving is off or input is false, with steer and throttle both 0.
+		HandleMotor(steer, throttle);
 
 	}
 	
@@ -284,12 +284,12 @@ public class JRouteCar : JCar {
 	
 	}	
 	/// <summary>
-	/// Tilt sets gas from the y acceleration times 2; the pad only sets the direction from the
+	/// Tilt sets steer from the y acceleration times 2; the pad only sets the direction from the
 	/// knob's y.
 	/// </summary>
 	private void controlMyCar() {
-		float gas = 0;
-		float reverse = 0;
+		float steer = 0;
+		float throttle = 0;
 		bool breaker = false;
 		gameGlobals.isJoyStickPressed = false;
 		
@@ -299,7 +299,7 @@ public class JRouteCar : JCar {
 		if(gameLogicControl.isToDriveCar){
 								if (checkForActive == null || checkForActive.active ) {
 
-					gas = -iPhoneInput.acceleration.y * 2;
+					steer = -iPhoneInput.acceleration.y * 2;
 
 					gameGlobals.carJoystickX = 50.0f;
 					
@@ -316,11 +316,11 @@ public class JRouteCar : JCar {
 														
 													float touchPosY = (touch.position.y - 70);
 													
-													reverse = 0;
+													throttle = 0;
 													if(touch.position.y > 70){
-														reverse = 1;
+														throttle = 1;
 													}else{
-														reverse = -1;
+														throttle = -1;
 													}
 													
 													float touchPosLengthSimulated = Mathf.Sqrt(touchPosX*touchPosX + touchPosY*touchPosY);
@@ -353,40 +353,40 @@ public class JRouteCar : JCar {
 									}
 								}	
 							
-							reverse = 0;
+							throttle = 0;
 							if(gameGlobals.carJoystickY > 90.0f){
-								reverse = 1;
+								throttle = 1;
 							}else if(gameGlobals.carJoystickY < 90.0f){
-								reverse = -1;
+								throttle = -1;
 							}
 						
 						}
 						// Unlike the automatic path, any forward gear shifts down on negative
 						// input.
-						if (automatic && CurrentGear >= 1 && reverse < 0) {
+						if (automatic && CurrentGear >= 1 && throttle < 0) {
 							ShiftDown();
-						} else if (automatic && CurrentGear == 0 && reverse > 0) {
+						} else if (automatic && CurrentGear == 0 && throttle > 0) {
 							ShiftUp();
-						} else if (automatic && MotorRPM > shiftUpRPM && reverse > 0) {
+						} else if (automatic && MotorRPM > shiftUpRPM && throttle > 0) {
 							ShiftUp();	
 						} else if (automatic && MotorRPM < shiftDownRPM && CurrentGear > 1) {
 							ShiftDown();	
 						}
 						// Reverse gear
 						if (automatic && CurrentGear == 0) {
-							reverse = -reverse;
+							throttle = -throttle;
 						}
 						
 						
 						
 						if(breaker){
-							reverse = -1.0f;
+							throttle = -1.0f;
 						}
 				}
 		float carSpeed = rigidbody.velocity.magnitude * 3600 / 1000;
 		
 		curSteerAngle = Mathf.Lerp(lowSpeedSteerAngle, highSpeedSteerAngle, carSpeed / highSpeed);
-		HandleMotor(gas, reverse);
+		HandleMotor(steer, throttle);
 		
 	}
 	
