@@ -41,11 +41,11 @@ public class ArabaAltSetterScript : MonoBehaviour {
 	private void setPlaneTexture(bool isPressed){
 		if(!isPressed){
 			
-			((MeshRenderer)(MeshRenderer)GetComponent(typeof(MeshRenderer))).materials[0].mainTexture = normalMap;
+			((MeshRenderer)GetComponent(typeof(MeshRenderer))).materials[0].mainTexture = normalMap;
 			
 		}else{
 			
-			((MeshRenderer)(MeshRenderer)GetComponent(typeof(MeshRenderer))).materials[0].mainTexture = pressMap;
+			((MeshRenderer)GetComponent(typeof(MeshRenderer))).materials[0].mainTexture = pressMap;
 		}
 	}
 	private void backCameraSetter(){

@@ -20,8 +20,7 @@ public class CameraForwardRotater : MonoBehaviour {
 		if(gameGlobals.carCameraPosition == 3){
 			if(!outsideYanCam){
 				outsideYanCam = true;
-				Quaternion v = Quaternion.Euler(0, 0, 0); 
-				transform.localRotation = v;
+				transform.localRotation = Quaternion.Euler(0, 0, 0);
 			}
 		
 		}else{
@@ -35,8 +34,7 @@ public class CameraForwardRotater : MonoBehaviour {
 			} else {
 				angleDelta = angleDelta - 2.5f * Time.deltaTime * (angleDelta - inputY);
 			}
-			Quaternion v = Quaternion.Euler(0, 0, angleDelta); 
-			transform.localRotation = v;
+			transform.localRotation = Quaternion.Euler(0, 0, angleDelta);
 		}
 		
 	}

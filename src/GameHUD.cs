@@ -187,7 +187,7 @@ public class GameHUD : MonoBehaviour
 		isPassPressed = false;
 		isChangeCarPressed = false;
 		isChangeCameraPressed = false;
-		bool flag = false;
+		bool isTouchOnRightSide = false;
 		// Touch coordinates are assumed to be in a 480x320 space with y measured from the bottom,
 		// which is the resolution Start forces on Android.
 		for (int i = 0; i < iPhoneInput.touchCount; i++)
@@ -198,7 +198,7 @@ public class GameHUD : MonoBehaviour
 			if (touch.position.x > 330f)
 			{
 				lastTouchEndPositionY = touch.position.y;
-				flag = true;
+				isTouchOnRightSide = true;
 			}
 			controlShoot(touch);
 			controlPass(touch);
@@ -210,7 +210,7 @@ public class GameHUD : MonoBehaviour
 		}
 		// If no touch is on the right side, the press-ball state is dropped so the shoot button
 		// shows its normal texture again.
-		if (!flag)
+		if (!isTouchOnRightSide)
 		{
 			isPressedButtonPressed = false;
 		}
@@ -223,15 +223,15 @@ public class GameHUD : MonoBehaviour
 				Debug.Log("lastTouchEndPositionY:" + lastTouchEndPositionY);
 				// A release whose last touch height is 13 or less counts as cancelled, so the
 				// player can slide a finger off the bottom edge to abort without shooting.
-				if (lastTouchEndPositionY > (float)cancelLastTouchEndPositionY)
+				if (lastTouchEndPositionY > cancelLastTouchEndPositionY)
 				{
 					// Volume grows with charge: 0.6 + min(counter,20)/50, so it ranges from 0.62
 					// to 1.0.
-					AudioSource.PlayClipAtPoint(shootSound, new Vector3(0f, 0f, 0f), 0.6f + (float)Mathf.Min(isShootPressureCounter, 20) / 50f);
+					AudioSource.PlayClipAtPoint(shootSound, new Vector3(0f, 0f, 0f), 0.6f + Mathf.Min(isShootPressureCounter, 20) / 50f);
 					// Power is min(counter,24)/20, so counter 10 gives 0.5 and anything from 24 up
 					// gives 1.2. Lift is min(0.25, y/450), so y=90 gives 0.2, and any height of
 					// 112.5 or more gives the 0.25 cap.
-					myCarPlayer.shootBallMyTeam((float)Mathf.Min(isShootPressureCounter, 24) / 20f, Mathf.Min(0.25f, lastTouchEndPositionY / 450f), oppKalePos.transform.position, oppKalePosZ1.transform.position, oppKalePosZ2.transform.position);
+					myCarPlayer.shootBallMyTeam(Mathf.Min(isShootPressureCounter, 24) / 20f, Mathf.Min(0.25f, lastTouchEndPositionY / 450f), oppKalePos.transform.position, oppKalePosZ1.transform.position, oppKalePosZ2.transform.position);
 				}
 				// Cleared so the same release height cannot trigger a second shot or pass.
 				lastTouchEndPositionY = 0f;
@@ -253,10 +253,10 @@ public class GameHUD : MonoBehaviour
 			if (isPassOnPressed && myCarPlayer.myCarBallFrontKeeper.isBallMine)
 			{
 				Debug.Log("lastTouchEndPositionY:" + lastTouchEndPositionY);
-				if (lastTouchEndPositionY > (float)cancelLastTouchEndPositionY)
+				if (lastTouchEndPositionY > cancelLastTouchEndPositionY)
 				{
-					AudioSource.PlayClipAtPoint(shootSound, new Vector3(0f, 0f, 0f), 0.6f + (float)Mathf.Min(isPassPressureCounter, 20) / 50f);
-					myCarPlayer.passBallMyTeam((float)Mathf.Min(isPassPressureCounter, 24) / 20f, Mathf.Min(0.25f, lastTouchEndPositionY / 450f));
+					AudioSource.PlayClipAtPoint(shootSound, new Vector3(0f, 0f, 0f), 0.6f + Mathf.Min(isPassPressureCounter, 20) / 50f);
+					myCarPlayer.passBallMyTeam(Mathf.Min(isPassPressureCounter, 24) / 20f, Mathf.Min(0.25f, lastTouchEndPositionY / 450f));
 				}
 				lastTouchEndPositionY = 0f;
 			}
@@ -341,10 +341,10 @@ public class GameHUD : MonoBehaviour
 			if (isShootOnPressed && myCarPlayer.myCarBallFrontKeeper.isBallMine)
 			{
 				Debug.Log("lastTouchEndPositionY:" + lastTouchEndPositionY);
-				if (lastTouchEndPositionY > (float)cancelLastTouchEndPositionY)
+				if (lastTouchEndPositionY > cancelLastTouchEndPositionY)
 				{
-					AudioSource.PlayClipAtPoint(shootSound, new Vector3(0f, 0f, 0f), 0.6f + (float)Mathf.Min(isShootPressureCounter, 20) / 50f);
-					myCarPlayer.shootBallMyTeam((float)Mathf.Min(isShootPressureCounter, 24) / 20f, Mathf.Min(0.25f, lastTouchEndPositionY / 450f), oppKalePos.transform.position, oppKalePosZ1.transform.position, oppKalePosZ2.transform.position);
+					AudioSource.PlayClipAtPoint(shootSound, new Vector3(0f, 0f, 0f), 0.6f + Mathf.Min(isShootPressureCounter, 20) / 50f);
+					myCarPlayer.shootBallMyTeam(Mathf.Min(isShootPressureCounter, 24) / 20f, Mathf.Min(0.25f, lastTouchEndPositionY / 450f), oppKalePos.transform.position, oppKalePosZ1.transform.position, oppKalePosZ2.transform.position);
 				}
 				lastTouchEndPositionY = 0f;
 			}
@@ -388,10 +388,10 @@ public class GameHUD : MonoBehaviour
 			if (isPassOnPressed && myCarPlayer.myCarBallFrontKeeper.isBallMine)
 			{
 				Debug.Log("lastTouchEndPositionY:" + lastTouchEndPositionY);
-				if (lastTouchEndPositionY > (float)cancelLastTouchEndPositionY)
+				if (lastTouchEndPositionY > cancelLastTouchEndPositionY)
 				{
-					AudioSource.PlayClipAtPoint(shootSound, new Vector3(0f, 0f, 0f), 0.6f + (float)Mathf.Min(isPassPressureCounter, 20) / 50f);
-					myCarPlayer.passBallMyTeam((float)Mathf.Min(isPassPressureCounter, 24) / 20f, Mathf.Min(0.25f, lastTouchEndPositionY / 450f));
+					AudioSource.PlayClipAtPoint(shootSound, new Vector3(0f, 0f, 0f), 0.6f + Mathf.Min(isPassPressureCounter, 20) / 50f);
+					myCarPlayer.passBallMyTeam(Mathf.Min(isPassPressureCounter, 24) / 20f, Mathf.Min(0.25f, lastTouchEndPositionY / 450f));
 				}
 				lastTouchEndPositionY = 0f;
 			}
@@ -468,7 +468,7 @@ public class GameHUD : MonoBehaviour
 		timeleft -= Time.deltaTime;
 		accum += Time.timeScale / Time.deltaTime;
 		frames += 1f;
-		if ((double)timeleft <= 0.0)
+		if (timeleft <= 0f)
 		{
 			ffpss = string.Empty + accum / frames;
 			timeleft = updateInterval;
@@ -482,7 +482,7 @@ public class GameHUD : MonoBehaviour
 		timeleft2 -= Time.deltaTime;
 		accum2 += Time.timeScale / Time.deltaTime;
 		frames2 += 1f;
-		if ((double)timeleft2 <= 0.0)
+		if (timeleft2 <= 0f)
 		{
 			ffpss2 = string.Empty + accum2 / frames2;
 			timeleft2 = updateInterval2;
@@ -591,18 +591,18 @@ public class GameHUD : MonoBehaviour
 	private void OnGUI()
 	{
 		// Horizontal offset applied to the whole top score bar.
-		int num = 45;
+		int scoreBarOffsetX = 45;
 		GUI.skin = guiSkin;
-		GUI.Label(new Rect(0 + num, adsYDelta, textureGameBackGround.width, textureGameBackGround.height), textureGameBackGround);
-		GUI.Label(new Rect(384 + num, 10 + adsYDelta, 100f, 30f), gameTime, guiSkin.FindStyle("arialbd20white2"));
-		GUI.Label(new Rect(285 + num, 5 + adsYDelta, 100f, 10f), gameDetails, guiSkin.FindStyle("finalstable10"));
+		GUI.Label(new Rect(0 + scoreBarOffsetX, adsYDelta, textureGameBackGround.width, textureGameBackGround.height), textureGameBackGround);
+		GUI.Label(new Rect(384 + scoreBarOffsetX, 10 + adsYDelta, 100f, 30f), gameTime, guiSkin.FindStyle("arialbd20white2"));
+		GUI.Label(new Rect(285 + scoreBarOffsetX, 5 + adsYDelta, 100f, 10f), gameDetails, guiSkin.FindStyle("finalstable10"));
 		if (gameLogicControl.gameRound == 1)
 		{
-			GUI.Label(new Rect(350 + num, 25 + adsYDelta, 100f, 30f), "1st", guiSkin.FindStyle("arialbd16yellow"));
+			GUI.Label(new Rect(350 + scoreBarOffsetX, 25 + adsYDelta, 100f, 30f), "1st", guiSkin.FindStyle("arialbd16yellow"));
 		}
 		else if (gameLogicControl.gameRound == 2)
 		{
-			GUI.Label(new Rect(350 + num, 27 + adsYDelta, 100f, 30f), "2nd", guiSkin.FindStyle("arialbd16yellow"));
+			GUI.Label(new Rect(350 + scoreBarOffsetX, 27 + adsYDelta, 100f, 30f), "2nd", guiSkin.FindStyle("arialbd16yellow"));
 		}
 		else if (gameLogicControl.gameRound == 3)
 		{
@@ -610,18 +610,18 @@ public class GameHUD : MonoBehaviour
 			// Otherwise it keeps the "2nd" label.
 			if (gameGlobals.gGameType == 1 && gameGlobals.isGoldenGoalPlaying)
 			{
-				GUI.Label(new Rect(357 + num, 26 + adsYDelta, 100f, 30f), "golden", guiSkin.FindStyle("arialbd16yellow"));
+				GUI.Label(new Rect(357 + scoreBarOffsetX, 26 + adsYDelta, 100f, 30f), "golden", guiSkin.FindStyle("arialbd16yellow"));
 			}
 			else
 			{
-				GUI.Label(new Rect(350 + num, 27 + adsYDelta, 100f, 30f), "2nd", guiSkin.FindStyle("arialbd16yellow"));
+				GUI.Label(new Rect(350 + scoreBarOffsetX, 27 + adsYDelta, 100f, 30f), "2nd", guiSkin.FindStyle("arialbd16yellow"));
 			}
 		}
-		GUI.Label(new Rect(270 + num, 16 + adsYDelta, 100f, 30f), gameGlobals.myMatchGoalScore + " - " + gameGlobals.opponentMatchGoalScore, guiSkin.FindStyle("arialbd20white2"));
+		GUI.Label(new Rect(270 + scoreBarOffsetX, 16 + adsYDelta, 100f, 30f), gameGlobals.myMatchGoalScore + " - " + gameGlobals.opponentMatchGoalScore, guiSkin.FindStyle("arialbd20white2"));
 		// Flag textures are indexed by team id, so each team id must be a valid index into
 		// smallFlagtextures.
-		GUI.Label(new Rect(223 + num, 21 + adsYDelta, 45f, 27f), gameGlobals.smallFlagtextures[gameGlobals.gMyTeamId]);
-		GUI.Label(new Rect(323 + num, 21 + adsYDelta, 45f, 27f), gameGlobals.smallFlagtextures[gameGlobals.gOppTeamId]);
+		GUI.Label(new Rect(223 + scoreBarOffsetX, 21 + adsYDelta, 45f, 27f), gameGlobals.smallFlagtextures[gameGlobals.gMyTeamId]);
+		GUI.Label(new Rect(323 + scoreBarOffsetX, 21 + adsYDelta, 45f, 27f), gameGlobals.smallFlagtextures[gameGlobals.gOppTeamId]);
 		// During a replay of an earlier event, the replay camera bar takes the place of the play
 		// controls and car overlay.
 		if (gameReplayController.previousReplayStatus != GameReplayController.REPLAY_STATUS_PREVIOUSREPLAY)
@@ -665,30 +665,30 @@ public class GameHUD : MonoBehaviour
 				{
 					if (i < 10)
 					{
-						GUI.DrawTexture(new Rect(399f - (float)i * 0.5f, 236 - i * 10, 70 + i, 40f), textureShootPressureItem);
+						GUI.DrawTexture(new Rect(399f - i * 0.5f, 236 - i * 10, 70 + i, 40f), textureShootPressureItem);
 					}
 					else if (i < 16)
 					{
-						GUI.DrawTexture(new Rect(399f - (float)i * 0.5f, 236 - i * 10, 70 + i, 40f), textureShootPressureItemTrunc);
+						GUI.DrawTexture(new Rect(399f - i * 0.5f, 236 - i * 10, 70 + i, 40f), textureShootPressureItemTrunc);
 					}
 					else
 					{
-						GUI.DrawTexture(new Rect(399f - (float)i * 0.5f, 236 - i * 10, 70 + i, 40f), textureShootPressureItemKirmizi);
+						GUI.DrawTexture(new Rect(399f - i * 0.5f, 236 - i * 10, 70 + i, 40f), textureShootPressureItemKirmizi);
 					}
 				}
 				for (int j = 1; j < isPassPressureCounter && j < 21; j++)
 				{
 					if (j < 10)
 					{
-						GUI.DrawTexture(new Rect(331f - (float)j * 0.5f, 257 - j * 10, 50 + j, 40f), textureShootPressureItem);
+						GUI.DrawTexture(new Rect(331f - j * 0.5f, 257 - j * 10, 50 + j, 40f), textureShootPressureItem);
 					}
 					else if (j < 16)
 					{
-						GUI.DrawTexture(new Rect(331f - (float)j * 0.5f, 257 - j * 10, 50 + j, 40f), textureShootPressureItemTrunc);
+						GUI.DrawTexture(new Rect(331f - j * 0.5f, 257 - j * 10, 50 + j, 40f), textureShootPressureItemTrunc);
 					}
 					else
 					{
-						GUI.DrawTexture(new Rect(331f - (float)j * 0.5f, 257 - j * 10, 50 + j, 40f), textureShootPressureItemKirmizi);
+						GUI.DrawTexture(new Rect(331f - j * 0.5f, 257 - j * 10, 50 + j, 40f), textureShootPressureItemKirmizi);
 					}
 				}
 			}

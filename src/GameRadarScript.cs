@@ -38,7 +38,7 @@ public class GameRadarScript : MonoBehaviour
 	void Update ()
 	{ 
 		// degree // distance
-		float opp1_deg = 0;
+		float degree = 0;
 		
 		Vector3 player1  = myJeep.transform.position;
 		// Heights are flattened so only ground distance counts.
@@ -46,81 +46,81 @@ public class GameRadarScript : MonoBehaviour
 		Vector3 target = opp1.transform.position;
 		target.y = 0;
 		
-		float opp1_dst = Vector3.Distance(player1, target);
-		if (opp1_dst > 300)
+		float distance = Vector3.Distance(player1, target);
+		if (distance > 300)
 		{
-			opp1_dst = 300;
+			distance = 300;
 		}
 		
 
-		float ratio1 = opp1_dst / 300;
+		float ratio = distance / 300;
 		
 		
 		// Local coordinates make the angle relative to the car's heading, so straight ahead always
 		// plots above the centre.
 		Vector3 dir = myJeep.transform.InverseTransformPoint(target);
-		opp1_deg = Mathf.Atan2(dir.x, dir.z) * Mathf.Rad2Deg;
+		degree = Mathf.Atan2(dir.x, dir.z) * Mathf.Rad2Deg;
 		
 
 
-		possRadarImage1.x = centerX+(87*ratio1)*Mathf.Sin(opp1_deg / Mathf.Rad2Deg);
+		possRadarImage1.x = centerX+(87*ratio)*Mathf.Sin(degree / Mathf.Rad2Deg);
 		// Minus because GUI y grows downward; a target ahead has cos 1 and moves up.
-		possRadarImage1.y = centerY-(87*ratio1)*Mathf.Cos(opp1_deg / Mathf.Rad2Deg);
+		possRadarImage1.y = centerY-(87*ratio)*Mathf.Cos(degree / Mathf.Rad2Deg);
 
 
 		target = opp2.transform.position;
 		target.y = 0;
 		
-		opp1_dst = Vector3.Distance(player1, target);
-		if (opp1_dst > 300)
+		distance = Vector3.Distance(player1, target);
+		if (distance > 300)
 		{
-			opp1_dst = 300;
+			distance = 300;
 		}
-		ratio1 = opp1_dst / 300;
+		ratio = distance / 300;
 		
 		dir = myJeep.transform.InverseTransformPoint(target);
-		opp1_deg = Mathf.Atan2(dir.x, dir.z) * Mathf.Rad2Deg;
+		degree = Mathf.Atan2(dir.x, dir.z) * Mathf.Rad2Deg;
 		
 
 
-		possRadarImage2.x = centerX+(87*ratio1)*Mathf.Sin(opp1_deg / Mathf.Rad2Deg);
-		possRadarImage2.y = centerY-(87*ratio1)*Mathf.Cos(opp1_deg / Mathf.Rad2Deg);
+		possRadarImage2.x = centerX+(87*ratio)*Mathf.Sin(degree / Mathf.Rad2Deg);
+		possRadarImage2.y = centerY-(87*ratio)*Mathf.Cos(degree / Mathf.Rad2Deg);
 
 		target = opp3.transform.position;
 		target.y = 0;
 		
-		opp1_dst = Vector3.Distance(player1, target);
-		if (opp1_dst > 300)
+		distance = Vector3.Distance(player1, target);
+		if (distance > 300)
 		{
-			opp1_dst = 300;
+			distance = 300;
 		}
-		ratio1 = opp1_dst / 300;
+		ratio = distance / 300;
 		
 		dir = myJeep.transform.InverseTransformPoint(target);
-		opp1_deg = Mathf.Atan2(dir.x, dir.z) * Mathf.Rad2Deg;
+		degree = Mathf.Atan2(dir.x, dir.z) * Mathf.Rad2Deg;
 		
 
 
-		possRadarImage3.x = centerX+(87*ratio1)*Mathf.Sin(opp1_deg / Mathf.Rad2Deg);
-		possRadarImage3.y = centerY-(87*ratio1)*Mathf.Cos(opp1_deg / Mathf.Rad2Deg);
+		possRadarImage3.x = centerX+(87*ratio)*Mathf.Sin(degree / Mathf.Rad2Deg);
+		possRadarImage3.y = centerY-(87*ratio)*Mathf.Cos(degree / Mathf.Rad2Deg);
 
 		target = flag.transform.position;
 		target.y = 0;
 		
-		opp1_dst = Vector3.Distance(player1, target);
-		if (opp1_dst > 300)
+		distance = Vector3.Distance(player1, target);
+		if (distance > 300)
 		{
-			opp1_dst = 300;
+			distance = 300;
 		}
-		ratio1 = opp1_dst / 300;
+		ratio = distance / 300;
 		
 		dir = myJeep.transform.InverseTransformPoint(target);
-		opp1_deg = Mathf.Atan2(dir.x, dir.z) * Mathf.Rad2Deg;
+		degree = Mathf.Atan2(dir.x, dir.z) * Mathf.Rad2Deg;
 		
 
 
-		possRadarFlagImage.x = centerX+(87*ratio1)*Mathf.Sin(opp1_deg / Mathf.Rad2Deg);
-		possRadarFlagImage.y = centerY-(87*ratio1)*Mathf.Cos(opp1_deg / Mathf.Rad2Deg);
+		possRadarFlagImage.x = centerX+(87*ratio)*Mathf.Sin(degree / Mathf.Rad2Deg);
+		possRadarFlagImage.y = centerY-(87*ratio)*Mathf.Cos(degree / Mathf.Rad2Deg);
 
 	}
 	

@@ -18,8 +18,8 @@ public class GameReplayController : MonoBehaviour {
 	private int replayindex= 1;
 	private int previousReplayindex= 1;
 	private int tempPreviousReplayindex= 1;
-	public int replayStatus= 1;
-	public int previousReplayStatus= 1;
+	public int replayStatus= REPLAY_STATUS_DONT;
+	public int previousReplayStatus= REPLAY_STATUS_DONT;
 
 	public Camera mainCam;
 	public Camera replayCam;

@@ -19,10 +19,10 @@ public class JBallCornerForce : MonoBehaviour {
 			// Within 20 units of a corner, the ball is pushed straight away from it. Pushes from
 			// several nearby corners add up.
 			if(distance < 20) {
-				Vector3 development1 = ball.position - korner.position;
-				development1.Normalize();
+				Vector3 pushDirection = ball.position - korner.position;
+				pushDirection.Normalize();
 				
-				ball.AddForce(development1 * 10);	
+				ball.AddForce(pushDirection * 10);	
 			}
 		}
 	}

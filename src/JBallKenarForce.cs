@@ -18,14 +18,14 @@ public class JBallKenarForce : MonoBehaviour {
 		// Within 10 units of kenar1 the ball is pushed toward +z. Otherwise, near kenar2, it is
 		// pushed toward -z.
 		if(ball.position.z - kenar1.position.z < 10) {
-			Vector3 development1 = new Vector3(0,0,1);
+			Vector3 pushDirection = new Vector3(0,0,1);
 			
-			ball.AddForce(development1 * 10);
+			ball.AddForce(pushDirection * 10);
 			
 		} else if(kenar2.position.z - ball.position.z < 10) {
-			Vector3 development1 = new Vector3(0,0,-1);
+			Vector3 pushDirection = new Vector3(0,0,-1);
 			
-			ball.AddForce(development1 * 10);
+			ball.AddForce(pushDirection * 10);
 		}
 	}
 }

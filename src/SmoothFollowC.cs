@@ -62,21 +62,20 @@ public class SmoothFollowC : MonoBehaviour
 
 		// Set the position of the camera on the x-z plane to:
 		// distance meters behind the target
-		Vector3 nvposition = target.position;
-		nvposition -= currentRotation * Vector3.forward * distance;
+		Vector3 newPosition = target.position;
+		newPosition -= currentRotation * Vector3.forward * distance;
 
 		// Set the height of the camera
-		nvposition.y = currentHeight;
+		newPosition.y = currentHeight;
 
-		transform.position = nvposition;
+		transform.position = newPosition;
 
 		originalRotation = transform.localRotation;       
-		float x = 30.0f;
-		Quaternion originalRotationXXX = Quaternion.AngleAxis(x*1.0f, Vector3.up);
+		Quaternion extraRotation = Quaternion.AngleAxis(30.0f, Vector3.up);
 		
         // Let's look at the target
 		transform.LookAt (target);
         // Let's then apply the extra rotation around the up axis
-        transform.localRotation = originalRotation * originalRotationXXX;
+        transform.localRotation = originalRotation * extraRotation;
 	}
 }
