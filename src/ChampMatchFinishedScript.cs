@@ -117,9 +117,9 @@ public class ChampMatchFinishedScript : MonoBehaviour
         if (guiSkin) GUI.skin = guiSkin;
         else Debug.Log("StartMenuGUI: GUI Skin object missing!");
 
-        GUIStyle tempStyle = new GUIStyle();
-        tempStyle.normal.background = backdrop;
-        GUI.Label(new Rect(0f, 0f, 490, 330), "", tempStyle);
+        GUIStyle backdropStyle = new GUIStyle();
+        backdropStyle.normal.background = backdrop;
+        GUI.Label(new Rect(0f, 0f, 490, 330), "", backdropStyle);
         GUI.Label(new Rect(20f, 40f, 490, 330), screenOver);
 	
 		// Detail scores

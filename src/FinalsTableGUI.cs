@@ -32,9 +32,9 @@ public class FinalsTableGUI : MonoBehaviour
         else Debug.Log("StartMenuGUI: GUI Skin object missing!");
 
 
-        GUIStyle tempStyle = new GUIStyle();
-        tempStyle.normal.background = backdrop;
-        GUI.Label(new Rect(0f, 0f, 490, 330), "", tempStyle);
+        GUIStyle backdropStyle = new GUIStyle();
+        backdropStyle.normal.background = backdrop;
+        GUI.Label(new Rect(0f, 0f, 490, 330), "", backdropStyle);
 
 		// Table Labels
 		if(gameGlobals.gGameDay == 4)

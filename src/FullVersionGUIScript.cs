@@ -23,9 +23,9 @@ public class FullVersionGUIScript : MonoBehaviour
         if (guiSkin) GUI.skin = guiSkin;
         else Debug.Log("StartMenuGUI: GUI Skin object missing!");
 
-        GUIStyle tempStyle = new GUIStyle();
-        tempStyle.normal.background = backdrop;
-        GUI.Label(new Rect(0f, 0f, 490, 330), "", tempStyle);
+        GUIStyle backdropStyle = new GUIStyle();
+        backdropStyle.normal.background = backdrop;
+        GUI.Label(new Rect(0f, 0f, 490, 330), "", backdropStyle);
 
 		if(GUI.Button(new Rect(40f, 265f, 150f, 50f), "", guiSkin.FindStyle("quickmatch")))
 		{

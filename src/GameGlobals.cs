@@ -231,22 +231,22 @@ public class GameGlobals : MonoBehaviour {
 	/// Format per match is team1Id-team1Score-team2Id-team2Score-day-group-status, with matches
 	/// joined by '|'. Example: "27-2-18-1-1-1-1|30-0-9-0-1-1-0".
 	/// </summary>
-	private string createStringVersionOfMatchObjectArray(MatchObject[] array)
+	private string createStringVersionOfMatchObjectArray(MatchObject[] matchList)
 	{
-		string temp = "";
-		for(int i=0;i<array.Length;i++){
-			temp += array[i].team1.id +"-"+
-			array[i].team1Score + "-"+
-			array[i].team2.id + "-"+
-					array[i].team2Score + "-"+
-					array[i].whichDay + "-"+
-					array[i].whichGroup + "-"+
-					array[i].status;
-			if(i<array.Length -1){
-				temp += "|";
+		string data = "";
+		for(int i=0;i<matchList.Length;i++){
+			data += matchList[i].team1.id +"-"+
+			matchList[i].team1Score + "-"+
+			matchList[i].team2.id + "-"+
+					matchList[i].team2Score + "-"+
+					matchList[i].whichDay + "-"+
+					matchList[i].whichGroup + "-"+
+					matchList[i].status;
+			if(i<matchList.Length -1){
+				data += "|";
 			}
 		}
-		return temp;
+		return data;
 	}
 	private MatchObject[] createMatchObjectArrayFromString(string data)
 	{
@@ -257,35 +257,35 @@ public class GameGlobals : MonoBehaviour {
 		}
 		char splitChar1 = char.Parse("|");
 		char splitChar2 = char.Parse("-");
-		string[] stings1;
-		string[] stings2;
-		stings1 = data.Split(splitChar1);
+		string[] matchStrings;
+		string[] fieldStrings;
+		matchStrings = data.Split(splitChar1);
 		// MatchObject elements are filled in place by index, so fields that are missing from a
 		// piece keep their default values.
-		MatchObject[] temp = new MatchObject[stings1.Length];
-		for(int i=0;i<stings1.Length;i++){		
-			stings2 = stings1[i].Split(splitChar2);		
-			for(int j=0;j<stings2.Length;j++){			
+		MatchObject[] matchList = new MatchObject[matchStrings.Length];
+		for(int i=0;i<matchStrings.Length;i++){		
+			fieldStrings = matchStrings[i].Split(splitChar2);		
+			for(int j=0;j<fieldStrings.Length;j++){			
 				if(j == 0){ 
 					// Team ids index directly into gTeamList, which only works while id equals
 					// array index as set in setTeamLists.
-					temp[i].team1 = gTeamList[int.Parse(stings2[j])];
+					matchList[i].team1 = gTeamList[int.Parse(fieldStrings[j])];
 				}else if (j==1){
-					temp[i].team1Score = int.Parse(stings2[j]);
+					matchList[i].team1Score = int.Parse(fieldStrings[j]);
 				}else if(j== 2){ 
-					temp[i].team2 = gTeamList[int.Parse(stings2[j])];
+					matchList[i].team2 = gTeamList[int.Parse(fieldStrings[j])];
 				}else if (j==3){
-					temp[i].team2Score = int.Parse(stings2[j]);
+					matchList[i].team2Score = int.Parse(fieldStrings[j]);
 				}else if (j==4){
-					temp[i].whichDay = int.Parse(stings2[j]);
+					matchList[i].whichDay = int.Parse(fieldStrings[j]);
 				}else if (j==5){
-					temp[i].whichGroup = int.Parse(stings2[j]);
+					matchList[i].whichGroup = int.Parse(fieldStrings[j]);
 				}else if (j==6){
-					temp[i].status = int.Parse(stings2[j]);
+					matchList[i].status = int.Parse(fieldStrings[j]);
 				}
 			}	
 		}		
-		return temp;
+		return matchList;
 	}
     public void AddClipBack()
     {
@@ -415,17 +415,17 @@ public class GameGlobals : MonoBehaviour {
 	}
 
 	//for the end screen
-	public string myTeamRankAsString(bool tempAmIEliminated){
+	public string myTeamRankAsString(bool isAmIEliminated){
 
 		// Before day 7 an eliminated team is reported as such; otherwise this returns an empty
 		// string.
 		if(gGameDay <7){
-			if(tempAmIEliminated == true){
+			if(isAmIEliminated == true){
 				return("You are eliminated");
 			}
 		}else if(gGameDay == 7){
 			if(g3rdFinalsMatchList != null && g3rdFinalsMatchList[0].status == 1){
-				if(tempAmIEliminated == true){
+				if(isAmIEliminated == true){
 					return("You are eliminated");
 				}else{
 					return ("3");
@@ -437,7 +437,7 @@ public class GameGlobals : MonoBehaviour {
 		}else if(gGameDay == 8){
 			// In the final, losing still means second place, so "eliminated" becomes rank 2.
 			if(gFinalsMatchList != null && gFinalsMatchList[0].status == 1){
-				if(tempAmIEliminated == true){
+				if(isAmIEliminated == true){
 					return("2");
 				}else{
 					return ("1");

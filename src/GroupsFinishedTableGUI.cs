@@ -31,18 +31,18 @@ public class GroupsFinishedTableGUI : MonoBehaviour
 		sGameDayNameNumber = string.Empty+gameGlobals.getGameDayNameNumber();
 	}
 
-	void fillTableTeamListss (int groupId)
+	void fillTableTeamListUnsorted (int groupId)
 	{
 		TeamObject[] tablePreTeamArr = new TeamObject[4];
 
-		int i2 = 0;
+		int counter = 0;
 		tableTeamList = new TeamObject[4];
 		for (int i = 0;i<gameGlobals.gTeamList.Length;i++)
 		{
 			if (gameGlobals.gTeamList[i].group == selectedGroupID)
 			{
-				tableTeamList[i2]=gameGlobals.gTeamList[i];
-				i2++;
+				tableTeamList[counter]=gameGlobals.gTeamList[i];
+				counter++;
 			}
 
 		}
@@ -80,7 +80,7 @@ public class GroupsFinishedTableGUI : MonoBehaviour
 		}
 		TeamObject[] tablePreTeamArr = new TeamObject[4];
 
-		int i2 = 0;
+		int counter = 0;
 		// Filters on the field selectedGroupID, not the parameter; callers keep both equal. More
 		// than four teams in a group would overflow the four-slot array, and fewer leaves empty
 		// default entries that the ranking loop counts in.
@@ -88,8 +88,8 @@ public class GroupsFinishedTableGUI : MonoBehaviour
 		{
 			if (gameGlobals.gTeamList[i].group == selectedGroupID)
 			{
-				tablePreTeamArr[i2]=gameGlobals.gTeamList[i];
-				i2++;
+				tablePreTeamArr[counter]=gameGlobals.gTeamList[i];
+				counter++;
 			}
 		}
 		tableTeamList = new TeamObject[4];
@@ -156,7 +156,7 @@ public class GroupsFinishedTableGUI : MonoBehaviour
 
 		int startY = 15;
 		int startTopY = 36;
-		int i2 = 0;
+		int counterForGroupTeams = 0;
 
 
 		for (int i=0;i<tableTeamList.Length;i++)
@@ -169,27 +169,27 @@ public class GroupsFinishedTableGUI : MonoBehaviour
 				sStyleName = "tableArail11yellow";
 				sStyleName2 = "tableArail12yellow";
 			}
-			GUI.Label (new Rect (25,startTopY+(startY*i2),276,28), tableTeamList[i].longName, guiSkin.FindStyle(sStyleName));
-			GUI.Label (new Rect (225,startTopY+(startY*i2),76,28), string.Empty+tableTeamList[i].pts, guiSkin.FindStyle(sStyleName2));
-			GUI.Label (new Rect (268,startTopY+(startY*i2),76,28), string.Empty+tableTeamList[i].won, guiSkin.FindStyle(sStyleName2));
-			GUI.Label (new Rect (307,startTopY+(startY*i2),76,28), string.Empty+tableTeamList[i].draw, guiSkin.FindStyle(sStyleName2));
-			GUI.Label (new Rect (347,startTopY+(startY*i2),76,28), string.Empty+tableTeamList[i].lost, guiSkin.FindStyle(sStyleName2));
-			GUI.Label (new Rect (386,startTopY+(startY*i2),76,28), string.Empty+tableTeamList[i].f, guiSkin.FindStyle(sStyleName2));
-			GUI.Label (new Rect (428,startTopY+(startY*i2),76,28), string.Empty+tableTeamList[i].a, guiSkin.FindStyle(sStyleName2));
-			GUI.Label (new Rect (466,startTopY+(startY*i2),76,28), string.Empty+(tableTeamList[i].f-tableTeamList[i].a), guiSkin.FindStyle(sStyleName2));
+			GUI.Label (new Rect (25,startTopY+(startY*counterForGroupTeams),276,28), tableTeamList[i].longName, guiSkin.FindStyle(sStyleName));
+			GUI.Label (new Rect (225,startTopY+(startY*counterForGroupTeams),76,28), string.Empty+tableTeamList[i].pts, guiSkin.FindStyle(sStyleName2));
+			GUI.Label (new Rect (268,startTopY+(startY*counterForGroupTeams),76,28), string.Empty+tableTeamList[i].won, guiSkin.FindStyle(sStyleName2));
+			GUI.Label (new Rect (307,startTopY+(startY*counterForGroupTeams),76,28), string.Empty+tableTeamList[i].draw, guiSkin.FindStyle(sStyleName2));
+			GUI.Label (new Rect (347,startTopY+(startY*counterForGroupTeams),76,28), string.Empty+tableTeamList[i].lost, guiSkin.FindStyle(sStyleName2));
+			GUI.Label (new Rect (386,startTopY+(startY*counterForGroupTeams),76,28), string.Empty+tableTeamList[i].f, guiSkin.FindStyle(sStyleName2));
+			GUI.Label (new Rect (428,startTopY+(startY*counterForGroupTeams),76,28), string.Empty+tableTeamList[i].a, guiSkin.FindStyle(sStyleName2));
+			GUI.Label (new Rect (466,startTopY+(startY*counterForGroupTeams),76,28), string.Empty+(tableTeamList[i].f-tableTeamList[i].a), guiSkin.FindStyle(sStyleName2));
 			startTopY+=26;
 		}
 
 		int startGroupListY = 17;
 		int startGroupListTopY = 142;
-		// i2 stays 0, so rows advance only by the 29 pixel step.
+		// counterForGroupTeams stays 0, so rows advance only by the 29 pixel step.
 		for (int i=0;i<tableTeamList.Length;i++)
 		{
 			if (i < 2)
 			{
-				GUI.Label (new Rect (195,startGroupListTopY+(startGroupListY*i2),176,20), tableTeamList[i].longName, guiSkin.FindStyle("tableArail11yellow"));
+				GUI.Label (new Rect (195,startGroupListTopY+(startGroupListY*counterForGroupTeams),176,20), tableTeamList[i].longName, guiSkin.FindStyle("tableArail11yellow"));
 			}else{
-				GUI.Label (new Rect (195,startGroupListTopY+(startGroupListY*i2),176,20), tableTeamList[i].longName, guiSkin.FindStyle("tableArail11white"));
+				GUI.Label (new Rect (195,startGroupListTopY+(startGroupListY*counterForGroupTeams),176,20), tableTeamList[i].longName, guiSkin.FindStyle("tableArail11white"));
 			}
 			startGroupListTopY+=29;
 		}
