@@ -58,8 +58,8 @@ public class JalderenAdsUtil : MonoBehaviour {
 		if(!tokenSent ){
 			adLoadStatus=1;
 			// The current tick count makes each request URL unique.
-			string nmbr = ""+System.DateTime.UtcNow.Ticks;
-			wwwAds = new WWW("http://www.jalderen.example/ios/ads.jsp?profile="+gameGlobals.gameName1+"&curmilli="+nmbr);
+			string ticks = ""+System.DateTime.UtcNow.Ticks;
+			wwwAds = new WWW("http://www.jalderen.example/ios/ads.jsp?profile="+gameGlobals.gameName1+"&curmilli="+ticks);
 			tokenSent=true;
 			loadStartTime=Time.time;		
 		}

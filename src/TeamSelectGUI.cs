@@ -75,18 +75,18 @@ public class TeamSelectGUI : MonoBehaviour
 				// column 1, row 2, x from 122 to 244, 75 to 115 from the top.
 				for (int j = 0; j < 32; j++)
 				{
-					int x = j%8;
-					int y = Mathf.FloorToInt(j/8f);
+					int row = j%8;
+					int column = Mathf.FloorToInt(j/8f);
 
-					if (touch.position.x > y * 122)
+					if (touch.position.x > column * 122)
 					{
-						if (touch.position.x < (y * 122 + 122))
+						if (touch.position.x < (column * 122 + 122))
 						{
 							// Touch y counts up from the bottom, so 330 minus it gives distance
 							// from the top of the 330-high layout.
-							if (330 - touch.position.y > 13 + (31 * x))
+							if (330 - touch.position.y > 13 + (31 * row))
 							{
-								if (330 - touch.position.y < 13 + 31 * x + 40)
+								if (330 - touch.position.y < 13 + 31 * row + 40)
 								{
 									selectTeam(j);
 								}
